@@ -34,7 +34,8 @@ namespace Tests
         {
             Assert.True(BLL.Admin.InsertUser(new adminreg { name = "root", password = "1" }));
             Assert.False(BLL.Admin.InsertUser(new adminreg { name = "root", password = "2" }));
-            Assert.Equal("1", BLL.Admin.getAdminByName("root").password);
+            Assert.NotEqual("1", BLL.Admin.getAdminByName("root").password);
+            Assert.True(BLL.Admin.Login("root", "1"));
         }
 
         [Fact]
@@ -63,7 +64,13 @@ namespace Tests
         {
             var u = new adminreg { name = "admin", password = "p", phone = "120", address = "上海", email = "b@disk.cn", sex = "女", homepage = "pan.cn", realname = "李四", qq = "10002" };
             Assert.True(BLL.Admin.UpdateAdminByName(u));
-            Assert.Equal(DataHelper.ObjToJson(u), DataHelper.ObjToJson(BLL.Admin.getAdminByName("admin")));
+            var stored = BLL.Admin.getAdminByName("admin");
+            Assert.True(BLL.Admin.Login("admin", "p"));
+            Assert.NotEqual("p", stored.password);
+            u.password = stored.password;
+            Assert.Equal(DataHelper.ObjToJson(u), DataHelper.ObjToJson(stored));
+            Assert.True(BLL.Admin.UpdateAdminByName(stored));
+            Assert.True(BLL.Admin.Login("admin", "p"));
             Assert.False(BLL.Admin.UpdateAdminByName(new adminreg { name = "nobody" }));
         }
 

@@ -41,7 +41,8 @@ namespace Tests
         {
             Assert.True(BLL.User.InsertUser(new Userreg { name = "jerry", password = "1" }));
             Assert.False(BLL.User.InsertUser(new Userreg { name = "jerry", password = "2" }));
-            Assert.Equal("1", BLL.User.getUserByName("jerry").password);
+            Assert.NotEqual("1", BLL.User.getUserByName("jerry").password);
+            Assert.True(BLL.User.Login("jerry", "1"));
         }
 
         [Fact]
@@ -79,7 +80,13 @@ namespace Tests
         {
             var u = new Userreg { name = "tom", password = "p", phone = "120", address = "上海", email = "t@pan.cn", sex = "女", homepage = "pan.cn", jihuo = "0", realname = "汤米", userlevel = "2", spacesize = "200" };
             Assert.True(BLL.User.UpdateUserByName(u));
-            Assert.Equal(DataHelper.ObjToJson(u), DataHelper.ObjToJson(BLL.User.getUserByName("tom")));
+            var stored = BLL.User.getUserByName("tom");
+            Assert.True(BLL.User.Login("tom", "p"));
+            Assert.NotEqual("p", stored.password);
+            u.password = stored.password;
+            Assert.Equal(DataHelper.ObjToJson(u), DataHelper.ObjToJson(stored));
+            Assert.True(BLL.User.UpdateUserByName(stored));
+            Assert.True(BLL.User.Login("tom", "p"));
             Assert.False(BLL.User.UpdateUserByName(new Userreg { name = "nobody" }));
         }
 

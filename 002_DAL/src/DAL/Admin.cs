@@ -17,7 +17,7 @@ namespace DAL
         {
             NetDiskDataContext ndc = new NetDiskDataContext();
 
-            var admins = ndc.adminreg.Where(admin => name == admin.name && pwd == admin.password);
+            var admins = ndc.adminreg.Where(admin => name == admin.name).AsEnumerable().Where(admin => Password.Verify(pwd, admin.password));
             if (admins.Count() > 0)
             {
                 return true;
@@ -51,6 +51,7 @@ namespace DAL
             try
             {
                 NetDiskDataContext ctx = new NetDiskDataContext();
+                admin.password = Password.Hash(admin.password);
                 ctx.adminreg.InsertOnSubmit(admin);
                 ctx.SubmitChanges();
                 return true;
@@ -112,7 +113,7 @@ namespace DAL
                 NetDiskDataContext db = new NetDiskDataContext();
 
                 adminreg user = db.adminreg.Where(admin => admin.name == u.name).First();
-                user.password = u.password;
+                user.password = Password.Hash(u.password);
                 db.SubmitChanges();
                 return true;
             }
@@ -133,7 +134,10 @@ namespace DAL
                 NetDiskDataContext db = new NetDiskDataContext();
 
                 adminreg user = db.adminreg.Where(admin => admin.name == u.name).First();
-                user.password = u.password;
+                if (u.password != user.password)
+                {
+                    user.password = Password.Hash(u.password);
+                }
                 user.phone = u.phone;
                 user.address = u.address;
                 user.email = u.email;

@@ -20,7 +20,7 @@ namespace DAL
         public static bool Login(string name,string pwd)
         { 
           NetDiskDataContext db = new NetDiskDataContext();
-          var user = from u in db.Userreg where u.name == name && u.password == pwd select u;
+          var user = (from u in db.Userreg where u.name == name select u).AsEnumerable().Where(u => Password.Verify(pwd, u.password));
           if (user.Count() > 0) 
           {
               return true;
@@ -87,6 +87,7 @@ namespace DAL
             try
             {
                 NetDiskDataContext db = new NetDiskDataContext();
+                user.password = Password.Hash(user.password);
                 db.Userreg.InsertOnSubmit(user);
                 db.SubmitChanges();
                 return true;
@@ -159,7 +160,10 @@ namespace DAL
                 NetDiskDataContext db = new NetDiskDataContext();
                 var user = db.Userreg.Where(
                     x => x.name == u.name).First();
-                user.password = u.password;
+                if (u.password != user.password)
+                {
+                    user.password = Password.Hash(u.password);
+                }
                 user.phone = u.phone;
                 user.address = u.address;
                 user.email = u.email;
@@ -190,7 +194,7 @@ namespace DAL
                 NetDiskDataContext db = new NetDiskDataContext();
                 var user = db.Userreg.Where(
                     x => x.name == u.name).First();
-                user.password = u.password;
+                user.password = Password.Hash(u.password);
                 db.SubmitChanges();
                 return true;
             }
