@@ -98,8 +98,7 @@ namespace DAL
         public static Model.adminreg getAdminByName(string name)
         {
             NetDiskDataContext db = new NetDiskDataContext();
-            adminreg admin = db.adminreg.Where(name1 => name1.name == name).First();
-            return admin;
+            return db.adminreg.Where(admin => admin.name == name).First();
         }
         /// <summary>
         /// 修改密码

@@ -105,8 +105,7 @@ namespace DAL
         public static List<Userreg> getAllUser()
         {
            NetDiskDataContext db = new NetDiskDataContext();
-           var x =db.Userreg.ToList();
-           return x;
+           return db.Userreg.ToList();
         }
 
         /// <summary>
@@ -144,9 +143,9 @@ namespace DAL
         public static bool deleteLevelByName(Level u)
         {
             NetDiskDataContext db = new NetDiskDataContext();
-            var user = db.Level.Where(
+            var level = db.Level.Where(
                 x => x.name == u.name).First();
-            db.Level.DeleteOnSubmit(user);
+            db.Level.DeleteOnSubmit(level);
             db.SubmitChanges();
             return true;
         }
